@@ -1,0 +1,45 @@
+using UnityEngine;
+
+/// <summary>
+/// Two-digit display built from GUILable textures.
+/// </summary>
+public class UIPicNumber : MonoBehaviour {
+	
+	public GUILable UIten;
+	public GUILable UIbits;
+	private int mNum;
+	// Use this for initialization
+	void Start () {
+		UpdateDistance();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+
+	public int Num
+	{
+		get{
+			return mNum;
+		}
+		set{
+			mNum = value;
+			UpdateDistance();
+		}
+	}
+	
+	public void UpdateDistance()
+	{
+		// Values of 100 or more need a tens texture named with two digits.
+		int shi = Num/10;
+		int ge = Num%10;
+		if( UIten != null ) {
+			UIten.normal = Resources.Load( shi.ToString() ) as Texture2D;
+		}
+		if( UIbits != null ) {
+			UIbits.normal = Resources.Load( ge.ToString() ) as Texture2D;
+		}
+		
+	}
+}
