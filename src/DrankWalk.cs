@@ -59,7 +59,7 @@ public class DrankWalk : MonoBehaviour {
 			mForceTime = 0;
 			int dir;
 			if( GetAbsAngle( mToAngle.eulerAngles.z ) < mRandomRange
-			    && GetAbsAngle( mToAngle.eulerAngles.z ) > (360 - mRandomRange) ) {
+			    || GetAbsAngle( mToAngle.eulerAngles.z ) > (360 - mRandomRange) ) {
 				dir = Random.Range( 0, 2 );
 				if( dir == 0 ) {
 					dir = -1;

@@ -92,7 +92,7 @@ public class NewDrunkWalk : MonoBehaviour {
 			}
 			else {
 				if( GetAbsAngle( transform.eulerAngles.z ) < mRandomRange
-				    && GetAbsAngle( transform.eulerAngles.z ) > (360 - mRandomRange) ) {
+				    || GetAbsAngle( transform.eulerAngles.z ) > (360 - mRandomRange) ) {
 					mDrunkDirection = Random.Range( 0, 2 );
 					if( mDrunkDirection == 0 ) {
 						mDrunkDirection = -1;
