@@ -195,7 +195,7 @@ public class Transform {
 /// contacts, Update, due Invokes, OnGUI, then destroys.
 /// </summary>
 public static class Engine {
-	public static List<Component> mComponents = new List<Component>();
+	internal static List<Component> mComponents = new List<Component>();
 	public static bool mQuit;
 	internal static List<(MonoBehaviour who, string method, float due)> mInvokes = new List<(MonoBehaviour, string, float)>();
 	internal static List<GameObject> mDestroy = new List<GameObject>();
@@ -240,16 +240,10 @@ public static class Engine {
 	public static void Frame( float seconds ) {
 		Time.deltaTime = seconds * Time.timeScale;
 		mTime += Time.deltaTime;
+		Refresh( true );
 		for( int i = 0; i < mComponents.Count; i++ ) {
 			Component c = mComponents[i];
-			if( !c.gameObject.activeInHierarchy ) {
-				continue;
-			}
-			if( !c.mLive ) {
-				c.mLive = true;
-				c.Send( "OnEnable" );
-			}
-			if( !c.mStarted ) {
+			if( c.gameObject.activeInHierarchy && !c.mStarted ) {
 				c.mStarted = true;
 				c.Send( "Start" );
 			}
