@@ -2,6 +2,7 @@
 // file beside the program), physics gravity, the log and the Android activity, which prints the
 // calls it gets. Not the engine or the phone; only what src/ and play/ call.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 
@@ -50,25 +51,30 @@ public static class Debug {
 }
 
 /// <summary>
-/// Whole numbers kept by key in PlayerPrefs.txt beside the program, read afresh on each call.
+/// Whole numbers kept by key in PlayerPrefs.txt beside the program, read once and written on each
+/// change.
 /// </summary>
 public static class PlayerPrefs {
 	static string sFile = Path.Combine( AppContext.BaseDirectory, "PlayerPrefs.txt" );
+	static Dictionary<string, int> sValues;
 
-	static string[] Lines() {
-		return File.Exists( sFile ) ? File.ReadAllLines( sFile ) : new string[0];
+	static Dictionary<string, int> Values() {
+		return sValues ??= File.Exists( sFile )
+			? File.ReadAllLines( sFile ).Select( l => l.Split( '=' ) ).ToDictionary( p => p[0], p => int.Parse( p[1] ) )
+			: new Dictionary<string, int>();
 	}
 
 	public static int GetInt( string key ) {
-		string line = Lines().FirstOrDefault( l => l.StartsWith( key + "=" ) );
-		return line == null ? 0 : int.Parse( line.Substring( key.Length + 1 ) );
+		return Values().GetValueOrDefault( key );
 	}
 
 	public static void SetInt( string key, int value ) {
-		File.WriteAllLines( sFile, Lines().Where( l => !l.StartsWith( key + "=" ) ).Append( key + "=" + value ) );
+		Values()[key] = value;
+		File.WriteAllLines( sFile, sValues.Select( p => p.Key + "=" + p.Value ) );
 	}
 
 	public static void DeleteAll() {
+		sValues = null;
 		File.Delete( sFile );
 	}
 }

@@ -114,21 +114,19 @@ public class Component : Object {
 	public GameObject gameObject;
 	internal bool mStarted;
 	internal bool mLive;
-	static Dictionary<(System.Type, string), MethodInfo> sMethods = new Dictionary<(System.Type, string), MethodInfo>();
+	static Dictionary<(System.Type, string, int), MethodInfo> sMethods = new Dictionary<(System.Type, string, int), MethodInfo>();
 
 	public Transform transform {
 		get { return gameObject.transform; }
 	}
 
 	internal void Send( string message, params object[] args ) {
-		var key = ( GetType(), message );
+		var key = ( GetType(), message, args.Length );
 		if( !sMethods.TryGetValue( key, out MethodInfo method ) ) {
 			method = GetType().GetMethod( message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic );
-			sMethods[key] = method;
+			sMethods[key] = method = method?.GetParameters().Length == args.Length ? method : null;
 		}
-		if( method != null && method.GetParameters().Length == args.Length ) {
-			method.Invoke( this, args );
-		}
+		method?.Invoke( this, args );
 	}
 }
 
