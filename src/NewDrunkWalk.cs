@@ -48,7 +48,7 @@ public class NewDrunkWalk : MonoBehaviour {
 			int bestscore = PlayerPrefs.GetInt( "Distant" );
 			// A new record is stored as whole seconds; isBreak reports whether it beat the old
 			// best.
-			if( DataCenter.mTime > bestscore ) {
+			if( (int)DataCenter.mTime > bestscore ) {
 				PlayerPrefs.SetInt( "Distant", (int)DataCenter.mTime );
 				GameApp.WalkDone( true,(int)DataCenter.mTime );
 			}

@@ -41,10 +41,11 @@ public class WalkDoneUI : MonoBehaviour {
 	{
 		if (Application.platform == RuntimePlatform.Android)
 		{
-			AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-			AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
-			// Calls a method on the current Android activity with the distance as a string.
-			jo.Call( "OnWeChat" , new string[]{distant.ToString()} );
+			using( AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer") )
+			using( AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity") ) {
+				// Calls a method on the current Android activity with the distance as a string.
+				jo.Call( "OnWeChat" , new string[]{distant.ToString()} );
+			}
 		}
 	}
 

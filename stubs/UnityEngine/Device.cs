@@ -79,7 +79,7 @@ public static class PlayerPrefs {
 	}
 }
 
-public class AndroidJavaObject {
+public class AndroidJavaObject : IDisposable {
 	protected string mName;
 
 	public AndroidJavaObject( string name ) {
@@ -88,6 +88,10 @@ public class AndroidJavaObject {
 
 	public void Call( string method, params object[] args ) {
 		Console.WriteLine( $"{mName}.{method}({string.Join( ", ", args )})" );
+	}
+
+	// No Java reference is held here, so there is nothing to release.
+	public void Dispose() {
 	}
 }
 
