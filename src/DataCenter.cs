@@ -46,8 +46,8 @@ public class DataCenter{
 		}
 		set {
 			mCompleteTxt = value;
-			GUIText lable = mTxt.GetComponent<GUIText>();
-			lable.text = mCompleteTxt;
+			GUIText label = mTxt.GetComponent<GUIText>();
+			label.text = mCompleteTxt;
 		}
 	}
 }

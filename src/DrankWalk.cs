@@ -10,7 +10,7 @@ public class DrankWalk : MonoBehaviour {
 	private float mTimeLevel = 0;
 	private float mForceTime = 0;
 
-	private float mCurrtAngle = 0;
+	private float mCurrentAngle = 0;
 	private Quaternion mToAngle;
 	private Quaternion mFromAngle;
 	private bool mStart = false;
@@ -77,11 +77,11 @@ public class DrankWalk : MonoBehaviour {
 			
 			// Swing grows linearly with level, for example start 10, interval 5, level 3 gives 25
 			// degrees.
-			float fanle =  mStartAngle + mTimeLevel * mAngleInterval;
-			Debug.Log( mToAngle.eulerAngles.z + "," + dir*fanle );
-			fanle = dir*fanle + mToAngle.eulerAngles.z;
+			float angle =  mStartAngle + mTimeLevel * mAngleInterval;
+			Debug.Log( mToAngle.eulerAngles.z + "," + dir*angle );
+			angle = dir*angle + mToAngle.eulerAngles.z;
 			
-			mToAngle = Quaternion.Euler( 0, 0, fanle );
+			mToAngle = Quaternion.Euler( 0, 0, angle );
 			mFromAngle = transform.rotation;
 		}
 	}
@@ -102,9 +102,9 @@ public class DrankWalk : MonoBehaviour {
 		if( dir == 0 ) {
 			dir = -1;
 		}
-		float fanle =  mStartAngle + mTimeLevel * mAngleInterval;
+		float angle =  mStartAngle + mTimeLevel * mAngleInterval;
 		
-		mToAngle = Quaternion.Euler( 0, 0, dir*fanle + transform.eulerAngles.z );
+		mToAngle = Quaternion.Euler( 0, 0, dir*angle + transform.eulerAngles.z );
 		mFromAngle = Quaternion.Euler( 0, 0, 0 );
 	}
 	

@@ -7,13 +7,13 @@ public class NewDrunkWalk : MonoBehaviour {
 
 	private float mForceTime = 0;
 	
-	private float mCurrtAngle = 0;
+	private float mCurrentAngle = 0;
 	private Quaternion mToAngle;
 	private Quaternion mFromAngle;
 	private bool mStart = false;
 	private float mSpeed;
 	private int mDrunkDirection;
-	private Vector3 orginpos;
+	private Vector3 originpos;
 	private float mDrunkTime;
 
 	public float mRandomRange = 0;
@@ -27,7 +27,7 @@ public class NewDrunkWalk : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		GameApp.walk = this;
-		orginpos = transform.position;
+		originpos = transform.position;
 	}
 	
 	// Update is called once per frame
@@ -115,8 +115,8 @@ public class NewDrunkWalk : MonoBehaviour {
 	{
 		// Sway speed in degrees per second grows with level; the player's rotate term is added on
 		// top.
-		float anlge = mStartAngle + DataCenter.mTimeLevel * mAngleInterval;
-		return mInput.PlayerRotate() + mDrunkDirection * anlge;
+		float angle = mStartAngle + DataCenter.mTimeLevel * mAngleInterval;
+		return mInput.PlayerRotate() + mDrunkDirection * angle;
 	}
 
 	float GetAbsAngle( float ang ) {
@@ -130,7 +130,7 @@ public class NewDrunkWalk : MonoBehaviour {
 		mDrunkTime = 1;
 		DataCenter.Start = true;
 		mForceTime = 0;
-		transform.position = orginpos;
+		transform.position = originpos;
 		transform.eulerAngles = new Vector3( 0, 0, 0);
 		mDrunkDirection = Random.Range( 0, 2 );
 		if( mDrunkDirection == 0 ) {
@@ -142,7 +142,7 @@ public class NewDrunkWalk : MonoBehaviour {
 	}
 
 	public void BackToMenu() {
-		transform.position = orginpos;
+		transform.position = originpos;
 		transform.eulerAngles = new Vector3( 0, 0, 0);
 	}
 }

@@ -6,7 +6,7 @@ using UnityEngine;
 public class NewDrunkWalk2 : MonoBehaviour {
 	private float mForceTime = 0;
 	
-	private float mCurrtAngle = 0;
+	private float mCurrentAngle = 0;
 	private Quaternion mToAngle;
 	private Quaternion mFromAngle;
 	private bool mStart = false;
@@ -69,8 +69,8 @@ public class NewDrunkWalk2 : MonoBehaviour {
 	float GetSpeed()
 	{
 		// Extra term grows with lean time, e.g. level 2, interval 5, 1 s gives +10.
-		float anlge = mStartAngle + DataCenter.mTimeLevel * mAngleInterval + mForceTime * DataCenter.mTimeLevel * mAngleInterval;
-		return mInput.PlayerRotate() + mDrunkDirection * anlge;
+		float angle = mStartAngle + DataCenter.mTimeLevel * mAngleInterval + mForceTime * DataCenter.mTimeLevel * mAngleInterval;
+		return mInput.PlayerRotate() + mDrunkDirection * angle;
 	}
 	float GetAbsAngle( float ang ) {
 		return (ang + 360)%360;

@@ -21,13 +21,13 @@ public class PicNumber : MonoBehaviour {
 	{
 		int distance = PlayerPrefs.GetInt("Distant");
 		// Only tens and ones; 123 would load "12" for the tens.
-		int shi = distance/10;
-		int ge = distance%10;
+		int tens = distance/10;
+		int ones = distance%10;
 		if( ten != null ) {
-			ten.renderer.material.mainTexture = Resources.Load( shi.ToString() ) as Texture2D;
+			ten.renderer.material.mainTexture = Resources.Load( tens.ToString() ) as Texture2D;
 		}
 		if( bits != null ) {
-			bits.renderer.material.mainTexture = Resources.Load( ge.ToString() ) as Texture2D;
+			bits.renderer.material.mainTexture = Resources.Load( ones.ToString() ) as Texture2D;
 		}
 	
 	}

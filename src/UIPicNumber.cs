@@ -32,13 +32,13 @@ public class UIPicNumber : MonoBehaviour {
 	public void UpdateDistance()
 	{
 		// Values of 100 or more need a tens texture named with two digits.
-		int shi = Num/10;
-		int ge = Num%10;
+		int tens = Num/10;
+		int ones = Num%10;
 		if( UIten != null ) {
-			UIten.normal = Resources.Load( shi.ToString() ) as Texture2D;
+			UIten.normal = Resources.Load( tens.ToString() ) as Texture2D;
 		}
 		if( UIbits != null ) {
-			UIbits.normal = Resources.Load( ge.ToString() ) as Texture2D;
+			UIbits.normal = Resources.Load( ones.ToString() ) as Texture2D;
 		}
 		
 	}
