@@ -92,7 +92,7 @@ public class DrankWalk : MonoBehaviour {
 		return (ang + 360)%360;
 	}
 
-	void GameStrat() {
+	void GameStart() {
 		mStart = true;
 		mTime = 0;
 		mTimeLevel = 0;
@@ -113,7 +113,7 @@ public class DrankWalk : MonoBehaviour {
 	/// </summary>
 	void OnGUI() {
 		if( GUI.Button( new Rect( 10, 10, 100, 100 ), "Start" ) ) {
-			GameStrat();
+			GameStart();
 		}
 	}
 }

@@ -95,7 +95,7 @@ public class GameApp : MonoBehaviour {
 		if( istime ) {
 			// Waits brandtime seconds so the start animation can play before the walk begins.
 			if( countdime > brandtime ) {
-				mwalk.GameStrat();
+				mwalk.GameStart();
 				istime = false;
 			}
 			else {
@@ -152,7 +152,7 @@ public class GameApp : MonoBehaviour {
 	{
 		mGameApp.mPause.SetActive( true );
 		mGameApp.Reset();
-		walk.GameStrat();
+		walk.GameStart();
 	}
 
 	public static void Back()

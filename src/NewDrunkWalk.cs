@@ -126,7 +126,7 @@ public class NewDrunkWalk : MonoBehaviour {
 	/// <summary>
 	/// Sets DataCenter.Start, which also clears the shared timers.
 	/// </summary>
-	public void GameStrat() {
+	public void GameStart() {
 		mDrunkTime = 1;
 		DataCenter.Start = true;
 		mForceTime = 0;

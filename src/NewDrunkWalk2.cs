@@ -75,7 +75,7 @@ public class NewDrunkWalk2 : MonoBehaviour {
 	float GetAbsAngle( float ang ) {
 		return (ang + 360)%360;
 	}
-	void GameStrat() {
+	void GameStart() {
 		DataCenter.Start = true;
 		mForceTime = 0;
 		transform.eulerAngles = new Vector3( 0, 0, 0);
@@ -87,7 +87,7 @@ public class NewDrunkWalk2 : MonoBehaviour {
 	
 	void OnGUI() {
 		if( GUI.Button( new Rect( 10, 10, 100, 50 ), "Start" ) ) {
-			GameStrat();
+			GameStart();
 		}
 		GUI.Label( new Rect( 10, 60, 300, 100 ), GetSpeed().ToString() );
 	}
