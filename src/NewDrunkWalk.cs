@@ -58,7 +58,6 @@ public class NewDrunkWalk : MonoBehaviour {
 
 			// Must follow the score reads, because this setter resets mTime to zero.
 			DataCenter.Start = false;
-			bestscore = PlayerPrefs.GetInt( "Distant" );
 			// Angle below 180 means leaning one way, so the fall animation picks the matching
 			// side.
 			if( angle < 180 ) {

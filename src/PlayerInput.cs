@@ -20,9 +20,8 @@ public class PlayerInput : MonoBehaviour {
 			return;
 		}
 
-		Vector3 inputdate = Input.acceleration;
 		// Timer restarts when the direction changes and grows while it is held.
-		if( inputdate.x > mSensitivity ) {
+		if( Input.acceleration.x > mSensitivity ) {
 			if( DataCenter.mPlayerDirection != 1 ) {
 				DataCenter.mPlayerTime = 0;
 				DataCenter.mPlayerDirection = 1;
