@@ -41,7 +41,7 @@ public class GameApp : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Keeps the screen from dimming while tilting without touch.
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		StartPos = build.transform.position;
 		mGameApp = this;
 		GameApp.walk = mwalk;

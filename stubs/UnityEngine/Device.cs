@@ -14,6 +14,10 @@ public static class Screen {
 	public static int sleepTimeout;
 }
 
+public static class SleepTimeout {
+	public const int NeverSleep = -1;
+}
+
 public static class Input {
 	/// <summary>
 	/// In g; a phone held upright reads (0, -1, 0).
